@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches between the item window and the gacha window.
+/// </summary>
+public class ItemBase : MonoBehaviour
+{
+    [SerializeField] GameObject gatyaWindow;
+    [SerializeField] GameObject itemWindow;
+    /// <summary>
+    /// Each time it opens, the item window shows and the gacha window is hidden.
+    /// </summary>
+    private void OnEnable()
+    {
+        WindowFlag(true, false);
+    }
+
+    public void WindowFlag(bool isActive1, bool isActive2)
+    {
+        itemWindow.SetActive(isActive1);
+        gatyaWindow.SetActive(isActive2);
+    }
+}

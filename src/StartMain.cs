@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class StartMain : MonoBehaviour
+{
+    [SerializeField]
+    private Achievement achievement;
+
+    private bool flag;
+
+    private void Start()
+    {
+        flag = false;
+        achievement.AchievementStart();
+    }
+
+    public void ScreenTap()
+    {
+        // Ignores further taps so the scene load starts only once.
+        if (!flag)
+        {
+            FadeManager.Instance.LoadLevel("Main", 1f);
+            flag = true;
+        }
+    }
+
+    public void ShowPrivacyPolicy()
+    {
+        Application.OpenURL(@"http://telrovex.blog.fc2.com/blog-entry-16.html");
+    }
+}

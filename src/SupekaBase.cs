@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches between the skill panel and the yukkuri panel. It opens on the skill panel each time it
+/// is enabled.
+/// </summary>
+public class SupekaBase : MonoBehaviour
+{
+    /// <summary>
+    /// ウィンドウ
+    /// </summary>
+    [SerializeField]
+    private GameObject spekaWindow; //スペカ
+
+    [SerializeField]
+    private GameObject yukkuriWindow; //ゆっくり
+
+    void OnEnable()
+    {
+        WindowFlag(true, false);
+    }
+
+    /// <summary>
+    /// Exactly the panels passed as true become active.
+    /// </summary>
+    public void WindowFlag(bool isActive1, bool isActive2) //招霊殿のウィンドウ切り替え用
+    {
+        spekaWindow.SetActive(isActive1);
+        yukkuriWindow.SetActive(isActive2);
+    }
+
+    public void ShowSpeka() //スペカ表示ボタン
+    {
+        WindowFlag(true, false);
+    }
+
+    public void ShowYukkuri() //ゆっくり表示ボタン
+    {
+        WindowFlag(false, true);
+    }
+}
