@@ -35,6 +35,7 @@ public static class Commands
                 Host.Frame();
                 return true;
             case "quit":
+                Host.Broadcast("OnApplicationQuit");
                 return false;
         }
         if (target == null)

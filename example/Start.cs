@@ -16,10 +16,9 @@ public static class Start
         Scenes.Register();
         SceneManager.LoadScene("Title");
         Host.Frame();
-        string line;
-        while ((line = Console.ReadLine()) != null && Commands.Do(line, Console.Out))
+        // The end of input quits too.
+        while (Commands.Do(Console.ReadLine() ?? "quit", Console.Out))
         {
         }
-        Host.Broadcast("OnApplicationQuit");
     }
 }

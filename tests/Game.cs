@@ -31,11 +31,11 @@ public sealed class Game : IDisposable
         Host.Frame();
     }
 
-    /// <summary>The main scene reached from the title, with the first-launch windows closed.</summary>
+    /// <summary>The main scene reached from the title, on a save that got today's gift.</summary>
     public static Game Main(string save = "{\"Tutorial\":1}")
     {
-        Game game = new Game(save);
-        game.Do("press Screen", "wait 1.1", "press DailyClose", "press IdleClose");
+        Game game = new Game(save.Contains("\"Day\"") ? save : save.Insert(1, "\"Day\":\"" + DateTime.Today + "\","));
+        game.Do("press Screen", "wait 1.1");
         return game;
     }
 
@@ -48,6 +48,19 @@ public sealed class Game : IDisposable
         return output.ToString().Substring(start);
     }
 
+    /// <summary>Waits a tenth of a second at a time until done, for at most the given seconds.</summary>
+    public void Until(Func<bool> done, float seconds = 30)
+    {
+        for (int i = 0; i < seconds * 10 && !done(); i++)
+            Do("wait 0.1");
+        Assert.True(done());
+    }
+
+    public static bool Shown(string path)
+    {
+        return GameObject.Find(path) != null;
+    }
+
     public static T Get<T>(string path) where T : class
     {
         return GameObject.Find(path).GetComponent<T>();
@@ -57,9 +70,13 @@ public sealed class Game : IDisposable
 
     public static VariableBase varBase => main.varBase;
 
+    public string printed => output.ToString();
+
+    public string saveFile => File.ReadAllText(Path.Combine(folder, "Save.es3"));
+
     public Dictionary<string, JsonElement> Saved()
     {
-        return JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(Path.Combine(folder, "Save.es3")));
+        return JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(saveFile);
     }
 
     public void Dispose()
