@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.U2D): 2D bodies, colliders, sprites, sound and
 // resources. Nothing is drawn or heard; missing art is a blank sprite that has only its name.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Sprite : Object { }
@@ -40,12 +38,10 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    /// <summary>Keeps the parameters it is given; it plays no animation.</summary>
+    /// <summary>Plays no animation.</summary>
     public class Animator : Component
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
-        public void SetBool(string name, bool value) => bools[name] = value;
+        public void SetBool(string name, bool value) { }
     }
 
     public static class Resources
