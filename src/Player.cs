@@ -173,7 +173,7 @@ public class Player : MonoBehaviour
 
     /// <summary>
     /// Multiplies a mantissa and digit count, moving digits into the count so the mantissa stays
-    /// below 100,000,000.
+    /// below 100,000,000. Zero keeps no digit count.
     /// </summary>
     protected static void Grow(ref int num, ref int keta, double rate)
     {
@@ -184,5 +184,6 @@ public class Player : MonoBehaviour
             ++keta;
         }
         num = (int)tmp;
+        keta = num == 0 ? 0 : keta;
     }
 }

@@ -288,7 +288,7 @@ public class VariableBase : MonoBehaviour
         }
         // Pulls digits back out of moneyKeta until the mantissa has 8 digits or moneyKeta is 0;
         // 500000 at 3 becomes 50000000 at 1.
-        if (money <= 10000000 && moneyKeta > 0)
+        if (money < 10000000 && moneyKeta > 0)
         {
             for (int i = moneyKeta; i > 0; i--)
             {
