@@ -96,16 +96,7 @@ public class Enemy : MonoBehaviour
 
             // HP grows per level like the boss's, from 10 (level 1 gives 60).
             hp = isStrong ? 50 : 10;
-            hpKeta = 0;
-            for (int i = 0; i < varBase.BossLevel; ++i)
-            {
-                hp = (int)(hp * Mathf.SmoothStep(6f, 2.1f, i / 100.0f));
-                if (hp >= 100000000)
-                {
-                    hp /= 10;
-                    ++hpKeta;
-                }
-            }
+            GrowPerLevel(ref hp, ref hpKeta, 6f, 2.1f);
             hpSlider.maxValue = hp;
             hpSlider.value = hp;
             enemyBody.gameObject.transform.position = startPos;
@@ -113,14 +104,20 @@ public class Enemy : MonoBehaviour
 
         // Base money is 5 (10 when strong) plus the boss's bonuses, grown per level like the boss's.
         money = (int)Mathf.Ceil((isStrong ? 10 : 5) * (1.0f + varBase.bonus * 0.02f + (main.playerGatyas[2].lv * 0.1f)));
-        moneyKeta = 0;
+        GrowPerLevel(ref money, ref moneyKeta, 5.71f, 2.09f);
+    }
+
+    // レベルの数だけ掛ける（倍率は最初の100レベルでfromからtoへ）、1億以上は桁へ
+    void GrowPerLevel(ref int num, ref int keta, float from, float to)
+    {
+        keta = 0;
         for (int i = 0; i < varBase.BossLevel; ++i)
         {
-            money = (int)(money * Mathf.SmoothStep(5.71f, 2.09f, i / 100.0f));
-            if (money >= 100000000)
+            num = (int)(num * Mathf.SmoothStep(from, to, i / 100.0f));
+            if (num >= 100000000)
             {
-                money /= 10;
-                ++moneyKeta;
+                num /= 10;
+                ++keta;
             }
         }
     }

@@ -50,9 +50,16 @@ public class Player : MonoBehaviour
     public virtual void PlayerStart()
     {
         StatusInit();
-        bullet = Instantiate(main.bullet, main.bulletBase).GetComponent<Bullet>();
-        bullet.BulletStart(transform.position, BulletType, index, spriteNum);
+        bullet = NewBullet();
         shotSprite = bullet.GetComponent<SpriteRenderer>();
+    }
+
+    // 弾をmain.bulletから作り、この位置から撃てるようにする
+    protected Bullet NewBullet()
+    {
+        Bullet shot = Instantiate(main.bullet, main.bulletBase).GetComponent<Bullet>();
+        shot.BulletStart(transform.position, BulletType, index, spriteNum);
+        return shot;
     }
 
     public void PlayerUpdate()
@@ -78,14 +85,13 @@ public class Player : MonoBehaviour
     public virtual void StatusInit()
     {
         kaihouFlag = lv > 0 ? 1 : 0;
-        // The first level costs 10, four times more for each later character; every level then
-        // raises the cost by a factor easing from 1.2 to 1.07 over the first 100 levels.
+        // The first level costs 10, four times more for each later character.
         money = 10;
         moneyKeta = 0;
         Grow(ref money, ref moneyKeta, System.Math.Pow(4, index));
         for (int i = 0; i < lv; i++)
         {
-            Grow(ref money, ref moneyKeta, Mathf.SmoothStep(1.2f, 1.07f, i / 100f));
+            Grow(ref money, ref moneyKeta, CostRate(i));
         }
         ItemAtk();
         UpdateText();
@@ -98,6 +104,12 @@ public class Player : MonoBehaviour
         allAtk = 10;
         atkKeta = 0;
         Grow(ref allAtk, ref atkKeta, System.Math.Pow(3, index) * lv * (1 + itemLv * 0.2) * (1 + main.playerGatyas[1].lv * 0.01) * AtkRate());
+    }
+
+    // Each level raises the cost by a factor easing from 1.2 to 1.07 over the first 100 levels.
+    static float CostRate(int level)
+    {
+        return Mathf.SmoothStep(1.2f, 1.07f, level / 100f);
     }
 
     protected virtual double AtkRate()
@@ -116,7 +128,7 @@ public class Player : MonoBehaviour
     /// </summary>
     public void LevelUp(bool isMax)
     {
-        Grow(ref money, ref moneyKeta, Mathf.SmoothStep(1.2f, 1.07f, lv / 100f));
+        Grow(ref money, ref moneyKeta, CostRate(lv));
         ++lv;
         // 初めてのレベルで解放、スキンも手に入る
         if (kaihouFlag == 0)

@@ -26,7 +26,7 @@ public class PlayerGatya : Player
         allAtk = main.tapAttack.allAtk;
         atkKeta = main.tapAttack.atkKeta;
         Grow(ref allAtk, ref atkKeta, lv);
-        atkString = main.varBase.SetKeta(allAtk, atkKeta);
+        UpdateText();
     }
 
     public override void PlayerSave()

@@ -23,8 +23,7 @@ public class TapAttack : Player
         StatusInit();
         for (int i = 0; i < bullets.Length; i++)
         {
-            bullets[i] = Instantiate(main.bullet, main.bulletBase).GetComponent<Bullet>();
-            bullets[i].BulletStart(transform.position, BulletType, 0, 0);
+            bullets[i] = NewBullet();
         }
     }
 
