@@ -203,11 +203,14 @@ public class VariableBase : MonoBehaviour
     {
         tmpString = (num).ToString();
         tmpKeta = tmpString.Length + ketanum;
+        // A mantissa shorter than 8 digits shows its implied zeros up to 8 digits, as its 8-digit
+        // form would: 123461 with ketanum 2 gives 1234万6100.
+        tmpString = tmpString.PadRight(Mathf.Min(tmpKeta, 8), '0');
         if (tmpKeta > 4)
         {
             // Labels only the top two four-digit groups, lower one first, so the earlier insert
             // never shifts the later position. 12345678 with ketanum 1 gives 1億2345万678; digits
-            // implied by ketanum are not printed.
+            // implied by ketanum past the 8th are not printed.
             for (int i = (tmpKeta - 1) / 4 - 1; i <= (tmpKeta - 1) / 4; i++)
             {
                 // Past the 39 single entries, i 39 gives aa, 40 gives ab, 65 gives ba.

@@ -19,6 +19,7 @@ public class RuleTests
     [Theory]
     [InlineData(1234, 0, "1234")]
     [InlineData(12345678, 1, "1億2345万678")]
+    [InlineData(123461, 2, "1234万6100")]
     [InlineData(12345678, 48, "1234a5678極")]
     [InlineData(12345678, 152, "1234aa5678z")]
     public void SetKetaLabelsTheTopTwoGroups(int num, int keta, string shown)
@@ -34,6 +35,7 @@ public class RuleTests
     [InlineData(12345678, 2, 12345, 1, 12346912, 2)]
     [InlineData(12345678, 9, 99999999, 0, 12345678, 9)]
     [InlineData(99999999, 0, 1, 0, 10000000, 1)]
+    [InlineData(0, 0, 5, 4, 5, 4)]
     public void AddMoneyByDigitCount(int money, int keta, int num, int numKeta, int total, int totalKeta)
     {
         using Game game = Game.Main(Save($"\"Money\":{money},\"MoneyKeta\":{keta}"));
