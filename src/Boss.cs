@@ -55,7 +55,7 @@ public class Boss : MonoBehaviour
         if (varBase.gameMode == 1)
         {
             // Descends 0.5 units per second, or 0.25 while skillTime[1] is active.
-            enemyBody.position += Vector2.down * (varBase.skillTime[1] > 0.0f ? Time.deltaTime / 4 : Time.deltaTime / 2);
+            enemyBody.position += Vector2.down * (varBase.skillTime[1] > 0 ? Time.deltaTime / 4 : Time.deltaTime / 2);
 
             // ボスが画面の下半分に到達した場合
             if (enemyBody.position.y <= -3.7f)
@@ -88,7 +88,7 @@ public class Boss : MonoBehaviour
                 tmpDmgKeta = dmgKeta;
 
                 // 状態異常の確認（敵が被ダメージ増加の状態異常にかかっていた場合、ダメージが1.5倍になる）
-                if (varBase.skillTime[0] > 0.0f)
+                if (varBase.skillTime[0] > 0)
                 {
                     tmpDmg = (int)(tmpDmg * 1.5f);
                 }
@@ -201,7 +201,7 @@ public class Boss : MonoBehaviour
     void EnemyDeath()
     {
         // 資金獲得量UPの状態異常にかかっている場合、資金を１．５倍にする
-        if (varBase.skillTime[2] > 0.0f)
+        if (varBase.skillTime[2] > 0)
         {
             // ×1.5 can pass 100,000,000, so the digit is shifted again here.
             money = (int)(money * 1.5f);
@@ -264,6 +264,6 @@ public class Boss : MonoBehaviour
     public void MoveUp()
     {
         // Moves the transform, not the Rigidbody2D, so the boss snaps back at once.
-        enemyBody.gameObject.transform.position = startPos;
+        enemyBody.transform.position = startPos;
     }
 }

@@ -64,7 +64,7 @@ public class Bullet : MonoBehaviour
         // 弾の初期位置を取得
         startPos = pos;
         // 弾を初期位置へ
-        rb.gameObject.transform.position = pos;
+        rb.transform.position = pos;
 
         // 弾を停止
         Stop();
@@ -74,7 +74,7 @@ public class Bullet : MonoBehaviour
     public void TapPos(Vector2 pos)
     {
         startPos = pos;
-        rb.gameObject.transform.position = pos;
+        rb.transform.position = pos;
         BulletInit();
     }
 
@@ -150,6 +150,6 @@ public class Bullet : MonoBehaviour
         // 移動を停止させる
         moveFlag = false;
         // 初期位置へ戻す
-        rb.gameObject.transform.position = startPos;
+        rb.transform.position = startPos;
     }
 }

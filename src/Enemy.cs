@@ -99,7 +99,7 @@ public class Enemy : MonoBehaviour
             GrowPerLevel(ref hp, ref hpKeta, 6f, 2.1f);
             hpSlider.maxValue = hp;
             hpSlider.value = hp;
-            enemyBody.gameObject.transform.position = startPos;
+            enemyBody.transform.position = startPos;
         }
 
         // Base money is 5 (10 when strong) plus the boss's bonuses, grown per level like the boss's.
@@ -149,6 +149,6 @@ public class Enemy : MonoBehaviour
     // ボス戦の間は画面の外へ
     public void MoveUp()
     {
-        enemyBody.gameObject.transform.position = new Vector2(startPos.x, startPos.y + 10);
+        enemyBody.transform.position = new Vector2(startPos.x, startPos.y + 10);
     }
 }

@@ -33,7 +33,7 @@ public class MenuBase : MonoBehaviour
     private void Update()
     {
         // The boss button is usable only in gameMode 0.
-        bossButton.interactable = varBase.gameMode == 0 ? true : false;
+        bossButton.interactable = varBase.gameMode == 0;
     }
 
     public void CheckWindow(string name) //チェックしてウィンドウ切り替え
@@ -52,7 +52,7 @@ public class MenuBase : MonoBehaviour
         {
             // Pressing an already open window closes it. A name that matches no entry, such as
             // Home, closes all of them.
-            window[a].SetActive(windowName[a] == name && window[a].activeSelf == false ? true : false);
+            window[a].SetActive(windowName[a] == name && !window[a].activeSelf);
         }
 
         if (name == "Home")

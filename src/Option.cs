@@ -73,7 +73,7 @@ public class Option : MonoBehaviour
         // bonus is stored in steps and shown doubled. bonus 45 shows as 90%.
         nowBonusText.text = "現在の取得金額ボーナス\n" + (variableBase.bonus * 2) + "%";
         volumeText.text = "音量:" + variableBase.volume;
-        volumeSlider.value = (float)variableBase.volume;
+        volumeSlider.value = variableBase.volume;
         renzokuBossText.text = variableBase.renzokuBoss == 1 ? "連続ボス ON" : "連続ボス OFF";
         damegeText.text = variableBase.showDamege == 1 ? "ダメージ:ON" : "ダメージ:OFF";
         bulletText.text = variableBase.showShot == 1 ? "弾表示:ON" : "弾表示:OFF";
@@ -91,7 +91,7 @@ public class Option : MonoBehaviour
         for (int a = 0; a < optionWindow.Length; a++)
         {
             // Exactly one window is shown. An unknown name hides them all.
-            optionWindow[a].SetActive(windowname == windowName[a] ? true : false);
+            optionWindow[a].SetActive(windowname == windowName[a]);
         }
     }
 

@@ -64,7 +64,7 @@ public class Tutorial : MonoBehaviour
     private void ShowPage()
     {
         // Prev is disabled on page 0, so the page never goes below 0.
-        prevButton.interactable = page == 0 ? false : true;
+        prevButton.interactable = page != 0;
         tutorialImage.sprite = varBase.charaAtlas.GetSprite("" + page);
         pageText.text = "チュートリアル " + (page + 1) + "/5";
         // The last page relabels next as close.

@@ -201,7 +201,7 @@ public class VariableBase : MonoBehaviour
 
     public string SetKeta(int num,int ketanum)
     {
-        tmpString = (num).ToString();
+        tmpString = num.ToString();
         tmpKeta = tmpString.Length + ketanum;
         // A mantissa shorter than 8 digits shows its implied zeros up to 8 digits, as its 8-digit
         // form would: 123461 with ketanum 2 gives 1234万6100.

@@ -134,7 +134,7 @@ namespace Mosframe
                 moneyText.text = kyoukaBase.main.players[count - 1].moneyString;
                 charaSprite.sprite = kyoukaBase.varBase.charaAtlas.GetSprite("p0_" + (kyoukaBase.main.players[count - 1].spriteNum + 3));
                 charaSprite.color = kyoukaBase.main.players[count - 1].lv == 0 ? Color.black : Color.white;
-                skinButton.interactable = kyoukaBase.main.players[count - 1].lv == 0 ? false : true;
+                skinButton.interactable = kyoukaBase.main.players[count - 1].lv != 0;
             }
         }
 
