@@ -36,7 +36,7 @@ public class DailyHouti : MonoBehaviour
     private long houtiTime;
     private int money;          //取得金額
     private int moneyKeta;      //取得金額桁
-    private int tmp;            //割合
+    private int houtiRate;      //割合
     private DateTime day;
     private float bonus;        //ボーナス
 
@@ -94,10 +94,10 @@ public class DailyHouti : MonoBehaviour
     {
         // Minutes away, capped at 1440 (one day), then divided by 4. For example, 2 hours gives
         // 120 / 4 = 30.
-        tmp = Mathf.Min((int)(houtiTime / 60), 1440) / 4;
+        houtiRate = Mathf.Min((int)(houtiTime / 60), 1440) / 4;
         bonus = 1 + varBase.bonus * 0.02f + main.playerGatyas[2].lv * 0.1f + main.playerGatyas[3].lv * 0.1f;
         // With no bonus and no levels, bonus is 1, so money = 10 × 30 = 300 for 2 hours.
-        money = (int)Mathf.Ceil(10 * bonus) * tmp;
+        money = (int)Mathf.Ceil(10 * bonus) * houtiRate;
         moneyKeta = 0;
         for (int a = 0; a < varBase.BossLevel - 1; a++)
         {

@@ -15,9 +15,9 @@ public class ItemBase : MonoBehaviour
         WindowFlag(true, false);
     }
 
-    public void WindowFlag(bool isActive1, bool isActive2)
+    public void WindowFlag(bool showItem, bool showGatya)
     {
-        itemWindow.SetActive(isActive1);
-        gatyaWindow.SetActive(isActive2);
+        itemWindow.SetActive(showItem);
+        gatyaWindow.SetActive(showGatya);
     }
 }

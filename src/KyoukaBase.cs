@@ -31,10 +31,10 @@ public class KyoukaBase : MonoBehaviour
     /// Exactly the panels passed as true are shown. Callers pass (true, false) to show the upgrade
     /// panel.
     /// </summary>
-    public void WindowFlag(bool isActive1, bool isActive2) //招霊殿のウィンドウ切り替え用
+    public void WindowFlag(bool showKyouka, bool showSkin) //招霊殿のウィンドウ切り替え用
     {
-        kyoukaWindow.SetActive(isActive1);
-        skinWindow.SetActive(isActive2);
+        kyoukaWindow.SetActive(showKyouka);
+        skinWindow.SetActive(showSkin);
     }
 
     public void Back() //招霊殿メニューに戻る

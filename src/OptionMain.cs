@@ -24,7 +24,7 @@ public class OptionMain : MonoBehaviour
     {
     }
 
-    public void WindowFlag(Options num)
+    public void WindowFlag(Options option)
     {
     }
 }

@@ -42,10 +42,10 @@ public class Reset : MonoBehaviour
         isiText.text = varBase.gameMode != 0 || varBase.BossLevel < 20 ? string.Empty : "石+" + (int)((6 + varBase.BossLevel / 5) * (1 + Mathf.Min(main.playerGatyas[4].lv * 0.1f, 1) + Mathf.Max((main.playerGatyas[4].lv - 10) / 100.0f, 0))) + "個";
     }
 
-    public void ResetButton(bool flag)
+    public void ResetButton(bool isReset)
     {
-        menuBase.CheckWindow(flag ? "Home" : "Option");
-        if (flag)
+        menuBase.CheckWindow(isReset ? "Home" : "Option");
+        if (isReset)
         {
             // The bonus only grows. It rounds the level down to a multiple of 5, so level 47 gives
             // 45.

@@ -5,21 +5,21 @@ public class StartMain : MonoBehaviour
     [SerializeField]
     private Achievement achievement;
 
-    private bool flag;
+    private bool isLoading;
 
     private void Start()
     {
-        flag = false;
+        isLoading = false;
         achievement.AchievementStart();
     }
 
     public void ScreenTap()
     {
         // Ignores further taps so the scene load starts only once.
-        if (!flag)
+        if (!isLoading)
         {
             FadeManager.Instance.LoadLevel("Main", 1f);
-            flag = true;
+            isLoading = true;
         }
     }
 

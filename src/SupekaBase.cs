@@ -23,10 +23,10 @@ public class SupekaBase : MonoBehaviour
     /// <summary>
     /// Exactly the panels passed as true become active.
     /// </summary>
-    public void WindowFlag(bool isActive1, bool isActive2) //招霊殿のウィンドウ切り替え用
+    public void WindowFlag(bool showSpeka, bool showYukkuri) //招霊殿のウィンドウ切り替え用
     {
-        spekaWindow.SetActive(isActive1);
-        yukkuriWindow.SetActive(isActive2);
+        spekaWindow.SetActive(showSpeka);
+        yukkuriWindow.SetActive(showYukkuri);
     }
 
     public void ShowSpeka() //スペカ表示ボタン

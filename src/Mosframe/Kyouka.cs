@@ -99,13 +99,13 @@ namespace Mosframe
             return false;
         }
 
-        void ButtonCheck(bool flag)
+        void ButtonCheck(bool canBuy)
         {
-            kyoukaButton.interactable = flag;
-            maxKyoukaButton.interactable = flag;
-            Button10.interactable = flag;
-            Button100.interactable = flag;
-            Button1000.interactable = flag;
+            kyoukaButton.interactable = canBuy;
+            maxKyoukaButton.interactable = canBuy;
+            Button10.interactable = canBuy;
+            Button100.interactable = canBuy;
+            Button1000.interactable = canBuy;
         }
 
         // 項目更新時に呼ばれるコールバック
