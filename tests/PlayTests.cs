@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, through the scenes as the start builds them.</summary>
-public class JobTests
+/// <summary>One test for each thing the game does, through the scenes as the start builds them.</summary>
+public class PlayTests
 {
     static VariableBase varBase => Game.varBase;
 
